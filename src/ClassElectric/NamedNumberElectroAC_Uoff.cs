@@ -1,0 +1,33 @@
+using Microsoft.VisualBasic;
+using EvbeTra;
+
+namespace ClassElectric
+{
+    /// <summary>
+    /// Offset voltage, taken from Ioff times R when both are known, otherwise from Up minus Un,
+    /// e.g. 12 - 4 = 8.
+    /// </summary>
+    public class NamedNumberElectroAC_Uoff : NamedNumber
+    {
+        public override Number GetNumber()
+        {
+            if (IsValid)
+                return base.GetNumber();
+            var p = this.parent as ElectroAC;
+
+            // ohmsch
+            if (p.Ioff.Value != null && p.R.Value !=null)
+            {
+                Value = new Number();
+                Value.Mulf(p.Ioff.Value, p.R.Value);
+            }
+            else if (p.Up.Value != null && p.Un.Value !=null)
+            {
+                Value = new Number();
+                Value.Subf(p.Up.Value, p.Un.Value);
+            }
+
+            return base.GetNumber();
+        }
+    }
+}
