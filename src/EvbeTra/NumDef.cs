@@ -13,6 +13,10 @@ namespace EvbeTra
         public static long realAlloc = 24;
         public static bool infinityMode = false;
         public static long numberPrec = 0;
+        // Angle mode of Sin, Cos, ASin, ... and of Number.DegreeToActual.
+        public static TriMode triMode = TriMode.radian;
+        // Language of the messages of RealTools.ArgError.
+        public static Lingo lingo = Lingo.English;
 
     }
 }

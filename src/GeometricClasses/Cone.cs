@@ -4,34 +4,6 @@ using EvbeTra;
 
 namespace GeometricClasses
 {
-    /// <summary>
-    /// Cone measures built on top of Sector: L, Sl, S and V, each worked out from whichever other
-    /// measures are known.
-    /// </summary>
-    public class Cone : Sector
-    {
-        public NamedNumber L = null;
-        public NamedNumber Sl = null;
-        public NamedNumber S = null;
-        public NamedNumber V = null;
-
-        /// <summary>
-        /// The names must be added before the lookups, or Find returns null and the fields stay
-        /// empty. The base call comes last, after all four fields are set.
-        /// </summary>
-        internal bool Execute(Token self, List<Number> args)
-        {
-            AddName(new NamedNumberCone_L(), "L");
-            AddName(new NamedNumberCone_Sl(), "Sl");
-            AddName(new NamedNumberCone_S(), "S");
-            AddName(new NamedNumberCone_V(), "V");
-            L = names.Find(x => x.name.Equals("L"));
-            Sl = names.Find(x => x.name.Equals("Sl"));
-            S = names.Find(x => x.name.Equals("S"));
-            V = names.Find(x => x.name.Equals("V"));
-            return base.Execute(self, args);
-        }
-    }
     // base
     public class NamedNumberCone_L : NamedNumber
     {
