@@ -22,6 +22,9 @@ namespace GeometricClasses
             AddName(new NamedNumberCube_S(), "S");
             AddName(new NamedNumberCube_V(), "V");
             AddName(new NamedNumberCube_e(), "e");
+            AddName(new NamedNumberCube_a(), "a");
+            AddName(new NamedNumberCube_A(), "A");
+            AddName(new NamedNumberCube_d(), "d");
             S = names.Find(x => x.name.Equals("S"));
             V = names.Find(x => x.name.Equals("V"));
             e = names.Find(x => x.name.Equals("e"));

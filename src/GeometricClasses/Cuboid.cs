@@ -25,6 +25,7 @@ namespace GeometricClasses
             AddName(new NamedNumberCuboid_S(), "S");
             AddName(new NamedNumberCuboid_V(), "V");
             AddName(new NamedNumberCuboid_e(), "e");
+            AddName(new NamedNumberCuboid_d(), "d");
             h = names.Find(x => x.name.Equals("h"));
             S = names.Find(x => x.name.Equals("S"));
             V = names.Find(x => x.name.Equals("V"));

@@ -25,7 +25,7 @@ namespace GeometricClasses
         public NamedNumber Vc = null;
 
         /// <summary>
-        /// All thirteen names must be added before the Find calls. The base Execute runs last, once
+        /// All sixteen names must be added before the Find calls. The base Execute runs last, once
         /// every field is bound.
         /// </summary>
         internal bool Execute(Token self, List<Number> args)
@@ -43,6 +43,9 @@ namespace GeometricClasses
             AddName(new NamedNumberCylinder_Sv(), "Sv");
             AddName(new NamedNumberCylinder_Sc(), "Sc");
             AddName(new NamedNumberCylinder_Vc(), "Vc");
+            AddName(new NamedNumberCylinder_A(), "A");
+            AddName(new NamedNumberCylinder_r(), "r");
+            AddName(new NamedNumberCylinder_s(), "s");
             h = names.Find(x => x.name.Equals("h"));
             Sp = names.Find(x => x.name.Equals("Sp"));
             S = names.Find(x => x.name.Equals("S"));

@@ -35,10 +35,11 @@ namespace GeometricClasses
             // "α" and "alpha" are two separate entries. They are tied together below through
             // alias, so either spelling can be used.
             AddName(new NamedNumberDoughnut_alpha(), "alpha");
-            // r and P use subclasses of the circle versions, so they fall back to the circle rules
-            // when no ring rule applies.
+            // r, P and A use subclasses of the circle versions, so they fall back to the circle
+            // rules when no ring rule applies.
             AddName(new NamedNumberDoughnut_r(), "r");
             AddName(new NamedNumberDoughnut_P(), "P");
+            AddName(new NamedNumberDoughnut_A(), "A");
             //引用
             k = names.Find(x => x.name.Equals("k"));
             ri = names.Find(x => x.name.Equals("ri"));

@@ -27,6 +27,9 @@ namespace GeometricClasses
             AddName(new NamedNumberPipe_V(), "V");
             AddName(new NamedNumberPipe_Vd(), "Vd");
             AddName(new NamedNumberPipe_Vi(), "Vi");
+            AddName(new NamedNumberPipe_A(), "A");
+            AddName(new NamedNumberPipe_P(), "P");
+            AddName(new NamedNumberPipe_Pi(), "Pi");
             //引用
             h = names.Find(x => x.name.Equals("h"));
             S = names.Find(x => x.name.Equals("S"));

@@ -711,6 +711,8 @@ namespace GeometricClasses
             AddName(new NamedNumberCone_Sl(), "Sl");
             AddName(new NamedNumberCone_S(), "S");
             AddName(new NamedNumberCone_V(), "V");
+            // Cone's r comes before Circle's, which it falls back on.
+            AddName(new NamedNumberCone_r(), "r");
 
             h = names.Find(x => x.name.Equals("h"));
             L = names.Find(x => x.name.Equals("L"));
@@ -750,7 +752,7 @@ namespace GeometricClasses
         }
     }
 
-    public class NamedNumberCone_r : NamedNumber
+    public class NamedNumberCone_r : NamedNumberCircle_r
     {
         /// <summary>
         /// Radius from slant height and height by Pythagoras: sqrt(L² − h²); e.g. L = 5, h = 4

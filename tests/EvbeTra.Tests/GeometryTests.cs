@@ -19,6 +19,9 @@ namespace EvbeTra.Tests
         public void Cone()
         {
             Assert.Equal(37.699, Calc.Val(t => t.Cone, "V -> r, h", 3, 4), 3);
+            // r from the slant height, and from the circle's d when L is missing.
+            Assert.Equal(3, Calc.Val(t => t.Cone, "r -> L, h", 5, 4), 9);
+            Assert.Equal(37.699, Calc.Val(t => t.Cone, "V -> d, h", 6, 4), 3);
         }
 
         [Fact]
@@ -85,27 +88,39 @@ namespace EvbeTra.Tests
         }
 
         [Fact]
+        public void Cube()
+        {
+            Assert.Equal(3, Calc.Val(t => t.Cube, "a -> V", 27), 9);
+            Assert.Equal(2, Calc.Val(t => t.Cube, "a -> S", 24), 9);
+        }
+
+        [Fact]
         public void Cuboid()
         {
             Assert.Equal(7, Calc.Val(t => t.Cuboid, "e -> a, b, h", 2, 3, 6), 9);
+            Assert.Equal(4, Calc.Val(t => t.Cuboid, "d -> e, h", 5, 3), 9);
         }
 
         [Fact]
         public void Cylinder()
         {
             Assert.Equal(62.832, Calc.Val(t => t.Cylinder, "V -> r, h", 2, 5), 3);
+            Assert.Equal(2, Calc.Val(t => t.Cylinder, "r -> Sr, h", 10, 5), 9);
+            Assert.Equal(4 * Pi, Calc.Val(t => t.Cylinder, "A -> S, Sp", 28 * Pi, 20 * Pi), 9);
         }
 
         [Fact]
         public void Doughnut()
         {
             Assert.Equal(50.265, Calc.Val(t => t.Doughnut, "Ad -> r, ri", 5, 3), 3);
+            Assert.Equal(5, Calc.Val(t => t.Doughnut, "r -> Ad, ri", 16 * Pi, 3), 9);
         }
 
         [Fact]
         public void Pipe()
         {
             Assert.Equal(62.832, Calc.Val(t => t.Pipe, "V -> r, ri, h", 2, 1, 5), 3);
+            Assert.Equal(2, Calc.Val(t => t.Pipe, "r -> V, h", 20 * Pi, 5), 9);
         }
 
         [Fact]
