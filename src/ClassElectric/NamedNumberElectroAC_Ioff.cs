@@ -4,8 +4,8 @@ using EvbeTra;
 namespace ClassElectric
 {
     /// <summary>
-    /// Offset current, taken from Uoff divided by R when both are known, otherwise from Ip minus
-    /// In, e.g. 3 - 1 = 2.
+    /// Offset current, taken from Uoff divided by R when both are known, otherwise as half of Ip
+    /// minus In, e.g. (3 - 1)/2 = 1.
     /// </summary>
     public class NamedNumberElectroAC_Ioff : NamedNumber
     {
@@ -25,6 +25,7 @@ namespace ClassElectric
             {
                 Value = new Number();
                 Value.Subf(p.Ip.Value, p.In.Value);
+                Value.Slashf(Value, new Number(2));
             }
 
             return base.GetNumber();

@@ -4,8 +4,8 @@ using EvbeTra;
 namespace ClassElectric
 {
     /// <summary>
-    /// Offset voltage, taken from Ioff times R when both are known, otherwise from Up minus Un,
-    /// e.g. 12 - 4 = 8.
+    /// Offset voltage, taken from Ioff times R when both are known, otherwise as half of Up minus
+    /// Un, e.g. (12 - 4)/2 = 4.
     /// </summary>
     public class NamedNumberElectroAC_Uoff : NamedNumber
     {
@@ -25,6 +25,7 @@ namespace ClassElectric
             {
                 Value = new Number();
                 Value.Subf(p.Up.Value, p.Un.Value);
+                Value.Slashf(Value, new Number(2));
             }
 
             return base.GetNumber();

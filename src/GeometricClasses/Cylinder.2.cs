@@ -129,9 +129,10 @@ namespace GeometricClasses
                 }
                 else if (inh_Sc != null && inh_Ac != null)
                 {
+                    // Sv = Sc − 2·Ac, the inverse of the Sc rule.
                     Value = new Number();
                     Value.Subf(inh_Sc, inh_Ac);
-                    Value.Subf(inh_Sc, inh_Ac);
+                    Value.Subf(Value, inh_Ac);
                 }
                 return base.GetNumber();
             }
@@ -149,9 +150,10 @@ namespace GeometricClasses
                 Number inh_Ac = ((Cylinder)parent).Ac.Value;
                 if (inh_Ac != null && inh_Sv != null)
                 {
+                    // Sc = Sv + 2·Ac, as Ss = Su + 2·As.
                     Value = new Number();
-                    Value.Addf(inh_Sv, inh_Sv);
-                    Value.Addf(Value, inh_Sv);
+                    Value.Addf(inh_Sv, inh_Ac);
+                    Value.Addf(Value, inh_Ac);
                 }
                 return base.GetNumber();
             }

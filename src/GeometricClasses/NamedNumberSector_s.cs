@@ -89,11 +89,12 @@ namespace GeometricClasses
                 else
                 if (s != null && r != null)
                 {
-                    // This computes cos(s/2·r) and returns it directly as the value of alpha.
+                    // alpha = 2·asin(s/(2r)), from the chord s = 2r·sin(alpha/2).
                     Value = new Number(2.0);
-                    Value.Slashf(s, Value);
                     Value.Mulf(Value, r);
-                    Value.Cosf(Value);
+                    Value.Slashf(s, Value);
+                    Value.ASin(Value);
+                    Value.Mulf(Value, new Number(2.0));
                 }
                 else
                 if (s != null && Ch != null)
@@ -140,7 +141,7 @@ namespace GeometricClasses
     {
         #region GetNumber
         /// <summary>
-        /// At is taken from (s, Th) first, then from (A, Ac). A is read through Circle.
+        /// At is taken from (s, Th) first, then from (As, Ac), the inverse of Ac = As − At.
         /// </summary>
         public override Number GetNumber()
         {
@@ -150,7 +151,7 @@ namespace GeometricClasses
             {
                 Number s = (parent as Sector).s.Value;
                 Number Th = (parent as Sector).Th.Value;
-                Number A = (parent as Circle).A.Value;
+                Number As = (parent as Sector).As.Value;
                 Number Ac = (parent as Sector).Ac.Value;
                 if (s != null && Th != null)
                 {
@@ -160,10 +161,10 @@ namespace GeometricClasses
                     Value.Mulf(Value, Th);
                 }
                 else
-                if (A != null && Ac != null)
+                if (As != null && Ac != null)
                 {
                     Value = new Number();
-                    Value.Subf(A, Ac);
+                    Value.Subf(As, Ac);
                 }
             }
             return base.GetNumber();

@@ -45,6 +45,7 @@ namespace GeometricClasses
             {
                 Value = new Number(180);
                 Value.Slashf(Value, p.n.Value);
+                Value = Number.DegreeToActual(Value);
                 Value.Tanf(Value);
                 Value.Mulf(Value, p.A.Value);
                 Value.Mulf(Value, new Number(4));
@@ -72,6 +73,7 @@ namespace GeometricClasses
             {
                 Value = new Number(180);
                 Value.Slashf(Value, p.n.Value);
+                Value = Number.DegreeToActual(Value);
                 Value.Tanf(Value);
                 Value.Mulf(Value, p.n.Value);
                 Value.Slashf(p.A.Value, Value);
@@ -100,6 +102,7 @@ namespace GeometricClasses
                 v.Mulf(p.A.Value, new Number(2));
                 Value = new Number(360);
                 Value.Slashf(Value, p.n.Value);
+                Value = Number.DegreeToActual(Value);
                 Value.Sin(Value);
                 Value.Mulf(Value, p.n.Value);
                 Value.Slashf(v, Value);
@@ -132,6 +135,7 @@ namespace GeometricClasses
                 // Base area from side: n·a² / (4·tan(180/n)); n = 4 and a = 6 give 36.
                 Number angPerN = new Number(180);
                 angPerN.Slashf(angPerN, p.n.Value);
+                angPerN = Number.DegreeToActual(angPerN);
                 angPerN.Tanf(angPerN);
                 angPerN.Mulf(angPerN, new Number(4));
                 Value = new Number();
@@ -144,6 +148,7 @@ namespace GeometricClasses
                 // Base area from circumradius: n·rv²·sin(360/n)/2; n = 4 and rv² = 18 give 36.
                 Number angPerN = new Number(360);
                 angPerN.Slashf(angPerN, p.n.Value);
+                angPerN = Number.DegreeToActual(angPerN);
                 angPerN.Sin(angPerN);
                 angPerN.Mulf(angPerN, p.n.Value);
                 Value = new Number();
@@ -156,6 +161,7 @@ namespace GeometricClasses
                 // Base area from inradius: n·rs²·tan(180/n); n = 4 and rs = 3 give 36.
                 Number angPerN = new Number(180);
                 angPerN.Slashf(angPerN, p.n.Value);
+                angPerN = Number.DegreeToActual(angPerN);
                 angPerN.Tanf(angPerN);
                 angPerN.Mulf(angPerN, p.n.Value);
                 Value = new Number();
@@ -188,8 +194,7 @@ namespace GeometricClasses
 
     /// <summary>
     /// Height, from volume and base area (h = 3V/A) or from the right triangle of height, inradius
-    /// and apothem (h = sqrt(Sl² - rs²)). In the second route Sl plays the role of the slanted face
-    /// height, so Sl must be at least rs for a real root.
+    /// and slant height (h = sqrt(L² - rs²)), so L must be at least rs for a real root.
     /// </summary>
     public class NamedNumberPyramid_h : NamedNumber
     {
@@ -205,10 +210,10 @@ namespace GeometricClasses
                 Value.Slashf(p.V.Value, p.A.Value);
                 Value.Mulf(Value, new Number(3));
             }
-            else if (p.Sl.Value != null && p.rs.Value != null)
+            else if (p.L.Value != null && p.rs.Value != null)
             {
                 Value = new Number();
-                Value.Sqr(p.Sl.Value);
+                Value.Sqr(p.L.Value);
                 Number a = new Number();
                 a.Sqr(p.rs.Value);
                 Value.Subf(Value, a);
@@ -220,7 +225,8 @@ namespace GeometricClasses
     }
 
     /// <summary>
-    /// Slant length from side and lateral measure: L = 2·Sl/a, the inverse of Sl = a·L/2.
+    /// Slant length from side and lateral measure: L = 2·Sl/a, the inverse of Sl = a·L/2, or
+    /// otherwise from height and inradius as sqrt(h² + rs²); h = 4 and rs = 3 give 5.
     /// </summary>
     public class NamedNumberPyramid_L : NamedNumber
     {
@@ -228,6 +234,7 @@ namespace GeometricClasses
         {
             if (IsValid) return base.GetNumber();
 
+            Pyramid p = parent as Pyramid;
             Number a = (parent as Pyramid).a.Value;
             Number Sl = (parent as Pyramid).Sl.Value;
 
@@ -237,14 +244,23 @@ namespace GeometricClasses
                 Value.Slashf(Sl, a);
                 Value.Mulf(Value, new Number(2));
             }
+            else if (p.h.Value != null && p.rs.Value != null)
+            {
+                Value = new Number();
+                Number rs2 = new Number();
+                Value.Sqr(p.h.Value);
+                rs2.Sqr(p.rs.Value);
+                Value.Addf(Value, rs2);
+                Value.Sqrtf(Value);
+            }
 
             return base.GetNumber();
         }
     }
 
     /// <summary>
-    /// Lateral area: P·L/2, e.g. P = 24 and L = 5 give 60. The second route multiplies n by Sl
-    /// directly and halves it.
+    /// Lateral area: P·L/2, e.g. P = 24 and L = 5 give 60. The second route takes n faces of area
+    /// Sl.
     /// </summary>
     public class NamedNumberPyramid_Sa : NamedNumber
     {
@@ -267,7 +283,6 @@ namespace GeometricClasses
             {
                 Value = new Number();
                 Value.Mulf(n, Sl);
-                Value.Slashf(Value, new Number(2));
             }
 
             return base.GetNumber();
@@ -283,22 +298,12 @@ namespace GeometricClasses
             Pyramid p = parent as Pyramid;
 
 
-            // Face measure from side and slant length (a·L/2), or otherwise from height and
-            // inradius as sqrt(h² + rs²); h = 4 and rs = 3 give 5.
+            // Face area from side and slant length, a·L/2.
             if (p.a.Value != null && p.L.Value != null)
             {
                 Value = new Number();
                 Value.Mulf(p.a.Value, p.L.Value);
                 Value.Slashf(Value, new Number(2));
-            }
-            else if (p.h.Value != null && p.rs.Value != null)
-            {
-                Value = new Number();
-                Number a = new Number();
-                Value.Sqr(p.h.Value);
-                a.Sqr(p.rs.Value);
-                Value.Addf(Value, a);
-                Value.Sqrtf(Value);
             }
 
             return base.GetNumber();

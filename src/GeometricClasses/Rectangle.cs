@@ -183,7 +183,7 @@ namespace GeometricClasses
                 atemp.Slashf(A, a);
                 Value = new Number(atemp);
             }
-            else if ((parent as Rectangle).a.IsValid && ! (parent as Rectangle).b.IsValid)
+            else if (P != null && a != null)
             {
                 Number atemp = new Number();
                 Number two = new Number(2.0);

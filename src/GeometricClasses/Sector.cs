@@ -227,15 +227,15 @@ namespace GeometricClasses
         {
             if (IsValid) return base.GetNumber();
 
-            Number P = (parent as Circle).P.Value;
+            Number Pa = (parent as Sector).Pa.Value;
             Number alpha = (parent as Sector).alpha.Value;
 
-            // This reads P itself and returns P / alpha * 360, used only when P is not yet valid.
-            if (alpha != null && P != null)
+            // Inverse of the arc rule: the full perimeter is Pa / alpha * 360.
+            if (alpha != null && Pa != null)
             {
                 Number Valpha = Number.ActualToDegee(alpha);
                 Value = new Number();
-                Value.Slashf(P, Valpha);
+                Value.Slashf(Pa, Valpha);
                 Value.Mulf(Value, new Number(360));
             }
             return base.GetNumber();

@@ -14,6 +14,8 @@ namespace EvbeTra.Tests
         public void ElectroAC()
         {
             Assert.Equal(5, Calc.Val(t => t.ElectroAC, "Ut -> Upp, f, t", 10, 50, 0.005), 9);
+            // Up = Upp/2 + Uoff and Un = Upp/2 − Uoff give Uoff = (Up − Un)/2.
+            Assert.Equal(1, Calc.Val(t => t.ElectroAC, "Uoff -> Up, Un", 6, 4), 9);
         }
 
         [Fact]

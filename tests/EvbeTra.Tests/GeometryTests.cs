@@ -28,6 +28,14 @@ namespace EvbeTra.Tests
         public void Sector()
         {
             Assert.Equal(5, Calc.Val(t => t.Sector, "s -> r, alpha", 5, Pi / 3), 9);
+            // The whole perimeter, and r through it, from the arc.
+            Assert.Equal(4 * Pi, Calc.Val(t => t.Sector, "P -> Pa, alpha", Pi, Pi / 2), 9);
+            Assert.Equal(2, Calc.Val(t => t.Sector, "r -> Pa, alpha", Pi, Pi / 2), 9);
+            // The angle from the chord: alpha = 2·asin(s/(2r)).
+            Assert.Equal(10, Calc.Val(t => t.Sector, "d -> r, s", 5, 5), 9);
+            Assert.Equal(Pi / 3, Calc.Val(t => t.Sector, "alpha -> r, s", 5, 5), 9);
+            // The triangle is the sector less the segment.
+            Assert.Equal(0.5, Calc.Val(t => t.Sector, "At -> As, Ac", 0.7854, 0.2854), 9);
         }
 
         [Fact]
@@ -40,6 +48,7 @@ namespace EvbeTra.Tests
         public void Rectangle()
         {
             Assert.Equal(5, Calc.Val(t => t.Rectan, "d -> a, b", 3, 4), 9);
+            Assert.Equal(7, Calc.Val(t => t.Rectan, "b -> a, P", 3, 20), 9);
         }
 
         [Fact]
@@ -99,6 +108,8 @@ namespace EvbeTra.Tests
         {
             Assert.Equal(7, Calc.Val(t => t.Cuboid, "e -> a, b, h", 2, 3, 6), 9);
             Assert.Equal(4, Calc.Val(t => t.Cuboid, "d -> e, h", 5, 3), 9);
+            // No rule gives A from V and h, and b's perimeter rule needs P.
+            Assert.Equal(NumTypeFlagSet.Nil, Calc.Run(t => t.Cuboid, Calc.Args("A -> a, V, h", 2, 24, 4)).typeFlag);
         }
 
         [Fact]
@@ -107,6 +118,9 @@ namespace EvbeTra.Tests
             Assert.Equal(62.832, Calc.Val(t => t.Cylinder, "V -> r, h", 2, 5), 3);
             Assert.Equal(2, Calc.Val(t => t.Cylinder, "r -> Sr, h", 10, 5), 9);
             Assert.Equal(4 * Pi, Calc.Val(t => t.Cylinder, "A -> S, Sp", 28 * Pi, 20 * Pi), 9);
+            // Sc = Sv + 2·Ac, Sv = Sc − 2·Ac.
+            Assert.Equal(32.133, Calc.Val(t => t.Cylinder, "Sc -> r, h, alpha", 2, 5, Pi / 2), 3);
+            Assert.Equal(29.85, Calc.Val(t => t.Cylinder, "Sv -> Sc, Ac", 32.133, 1.1416), 3);
         }
 
         [Fact]
@@ -121,6 +135,18 @@ namespace EvbeTra.Tests
         {
             Assert.Equal(62.832, Calc.Val(t => t.Pipe, "V -> r, ri, h", 2, 1, 5), 3);
             Assert.Equal(2, Calc.Val(t => t.Pipe, "r -> V, h", 20 * Pi, 5), 9);
+        }
+
+        [Fact]
+        public void Pyramid()
+        {
+            Assert.Equal(48, Calc.Val(t => t.Pyramid, "V -> a, h", 6, 4), 9);
+            Assert.Equal(36, Calc.Val(t => t.Pyramid, "A -> a", 6), 9);
+            // L is the slant height: L = √(h² + rs²), h = √(L² − rs²).
+            Assert.Equal(60, Calc.Val(t => t.Pyramid, "Sa -> a, h", 6, 4), 9);
+            Assert.Equal(4, Calc.Val(t => t.Pyramid, "h -> a, L", 6, 5), 9);
+            // n faces of area Sl.
+            Assert.Equal(60, Calc.Val(t => t.Pyramid, "Sa -> Sl", 15), 9);
         }
 
         [Fact]
