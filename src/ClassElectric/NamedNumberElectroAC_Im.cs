@@ -3,7 +3,7 @@ using EvbeTra;
 namespace ClassElectric
 {
     /// <summary>
-    /// Minimum current, registered as "In": Ipp/2 minus Ioff.
+    /// Minimum current, registered as "In": Ioff minus Ipp/2.
     /// </summary>
     public class NamedNumberElectroAC_Im : NamedNumber
     {
@@ -17,16 +17,16 @@ namespace ClassElectric
 
                 if (elc.Ipp.Value != null)
                 {
-                    //In=Ipp/2
+                    //In=-Ipp/2
                     Value = new Number();
-                    //Ipp/2
-                    Value.Slashf(elc.Ipp.Value, new Number(2));
+                    //-Ipp/2
+                    Value.Slashf(elc.Ipp.Value, new Number(-2));
 
-                    // Ipp = 4 with Ioff = 1 gives 1.
+                    // Ipp = 4 with Ioff = 1 gives -1.
                     if (elc.Ioff.Value != null)
                     {
-                        //In=Value-Ioff
-                        Value.Subf(Value, elc.Ioff.Value);
+                        //In=Value+Ioff
+                        Value.Addf(Value, elc.Ioff.Value);
                     }
                 }
                 return base.GetNumber();

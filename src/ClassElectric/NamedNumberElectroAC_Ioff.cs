@@ -5,7 +5,7 @@ namespace ClassElectric
 {
     /// <summary>
     /// Offset current, taken from Uoff divided by R when both are known, otherwise as half of Ip
-    /// minus In, e.g. (3 - 1)/2 = 1.
+    /// plus In, e.g. (3 + -1)/2 = 1.
     /// </summary>
     public class NamedNumberElectroAC_Ioff : NamedNumber
     {
@@ -24,7 +24,7 @@ namespace ClassElectric
             else if (p.Ip.Value != null && p.In.Value !=null)
             {
                 Value = new Number();
-                Value.Subf(p.Ip.Value, p.In.Value);
+                Value.Addf(p.Ip.Value, p.In.Value);
                 Value.Slashf(Value, new Number(2));
             }
 

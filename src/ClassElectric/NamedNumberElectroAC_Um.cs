@@ -3,7 +3,7 @@ using EvbeTra;
 namespace ClassElectric
 {
     /// <summary>
-    /// Minimum voltage, registered under the name "Un", taken as half of Upp minus the offset.
+    /// Minimum voltage, registered under the name "Un", taken as the offset minus half of Upp.
     /// </summary>
     public class NamedNumberElectroAC_Um : NamedNumber
     {
@@ -16,16 +16,16 @@ namespace ClassElectric
 
                 if (elc.Upp.Value != null)
                 {
-                    //Un=Upp/2
+                    //Un=-Upp/2
                     Value = new Number();
-                    //Upp/2
-                    Value.Slashf(elc.Upp.Value, new Number(2));
+                    //-Upp/2
+                    Value.Slashf(elc.Upp.Value, new Number(-2));
 
-                    // Upp = 10 with Uoff = 1 gives 4, as a positive magnitude.
+                    // Upp = 10 with Uoff = 1 gives -4.
                     if (elc.Uoff.Value != null)
                     {
-                        //Un=Value-Uoff
-                        Value.Subf(Value, elc.Uoff.Value);
+                        //Un=Value+Uoff
+                        Value.Addf(Value, elc.Uoff.Value);
                     }
                 }
                 return base.GetNumber();

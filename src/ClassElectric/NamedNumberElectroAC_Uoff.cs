@@ -4,8 +4,8 @@ using EvbeTra;
 namespace ClassElectric
 {
     /// <summary>
-    /// Offset voltage, taken from Ioff times R when both are known, otherwise as half of Up minus
-    /// Un, e.g. (12 - 4)/2 = 4.
+    /// Offset voltage, taken from Ioff times R when both are known, otherwise as half of Up plus
+    /// Un, e.g. (12 + -4)/2 = 4.
     /// </summary>
     public class NamedNumberElectroAC_Uoff : NamedNumber
     {
@@ -24,7 +24,7 @@ namespace ClassElectric
             else if (p.Up.Value != null && p.Un.Value !=null)
             {
                 Value = new Number();
-                Value.Subf(p.Up.Value, p.Un.Value);
+                Value.Addf(p.Up.Value, p.Un.Value);
                 Value.Slashf(Value, new Number(2));
             }
 

@@ -14,8 +14,11 @@ namespace EvbeTra.Tests
         public void ElectroAC()
         {
             Assert.Equal(5, Calc.Val(t => t.ElectroAC, "Ut -> Upp, f, t", 10, 50, 0.005), 9);
-            // Up = Upp/2 + Uoff and Un = Upp/2 − Uoff give Uoff = (Up − Un)/2.
-            Assert.Equal(1, Calc.Val(t => t.ElectroAC, "Uoff -> Up, Un", 6, 4), 9);
+            // The minimum is signed: Up = Uoff + Upp/2 and Un = Uoff − Upp/2 give Uoff = (Up + Un)/2.
+            Assert.Equal(-4, Calc.Val(t => t.ElectroAC, "Un -> Upp, Uoff", 10, 1), 9);
+            Assert.Equal(1, Calc.Val(t => t.ElectroAC, "Uoff -> Up, Un", 6, -4), 9);
+            Assert.Equal(-1, Calc.Val(t => t.ElectroAC, "In -> Ipp, Ioff", 4, 1), 9);
+            Assert.Equal(1, Calc.Val(t => t.ElectroAC, "Ioff -> Ip, In", 3, -1), 9);
         }
 
         [Fact]
