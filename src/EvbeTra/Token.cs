@@ -37,10 +37,10 @@ namespace EvbeTra
                     UseDefaultProperty = true;
             }
 
-            // A single blank keeps the "-" and ">" searches below failing, so the default path
-            // counts as having no result name.
+            // A single blank keeps the "-" and ">" searches below failing, so the default path and
+            // an empty argument list count as having no result name.
             string tag = " ";
-            if (!UseDefaultProperty)
+            if (!UseDefaultProperty && arg.Count > 0)
                 tag = arg[0].text;
 
             int tagleng = tag.Length;
@@ -174,7 +174,10 @@ namespace EvbeTra
                         nc = DefaultProperty.Substring(db);
                     nn1 = nn.Find(x => x.name.Equals(nc));
                     if (argc >= arg.Count)
+                    {
                         RealTools.ArgError("Zu wenig Argumente; vermisse " + nc, "not enough arguments; " + nc + " missing");
+                        return false;
+                    }
                     arg[argc].unit = null;
                     nn1.Value = new Number(arg[argc]);
                     db = da + 1;
@@ -194,7 +197,10 @@ namespace EvbeTra
             // Unconsumed names in the string mean there were too few arguments.
             if (pos < tagleng || arg.Count == 0)
             {
-                RealTools.ArgError(arg[argc - 1].col, arg[argc - 1].row, arg[argc - 1].box, "Zu wenig Argumente", "not enough arguments");
+                if (arg.Count == 0)
+                    RealTools.ArgError("Zu wenig Argumente", "not enough arguments");
+                else
+                    RealTools.ArgError(arg[argc - 1].col, arg[argc - 1].row, arg[argc - 1].box, "Zu wenig Argumente", "not enough arguments");
                 return false;
             }
 

@@ -84,6 +84,8 @@ namespace EvbeTra.Tests
                 Assert.Throws<ArgumentException>(() => Calc.Val(t => t.Circle, "A -> r", 1, 2)).Message);
             Assert.Equal("not enough arguments",
                 Assert.Throws<ArgumentException>(() => Calc.Val(t => t.Cone, "V -> r, h", 3)).Message);
+            Assert.Equal("not enough arguments",
+                Assert.Throws<ArgumentException>(() => Calc.Run(t => t.Circle, new List<Number>())).Message);
             Assert.Equal("not enough arguments; h missing",
                 Assert.Throws<ArgumentException>(() => Calc.Run(t => t.Cone, Calc.Plain(3))).Message);
             Assert.Equal("Invalid number of arguments",
