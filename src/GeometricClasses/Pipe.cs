@@ -54,21 +54,23 @@ namespace GeometricClasses
                 Number inh_S = ((Pipe)parent).S.Value;
                 Number inh_Sd = ((Pipe)parent).Sd.Value;
                 Number inh_Si = ((Pipe)parent).Si.Value;
-                // V / h is tried first. Otherwise A is taken as (S − Si − Sd) / 2, because the
-                // total surface contains both end faces. For example, S 38, Si 12 and Sd 20 give
-                // 3.
+                Number inh_Ai = ((Pipe)parent).Ai.Value;
+                // V / h is tried first. Otherwise A is the ring face (S − Si − Sd) / 2, because the
+                // total surface contains both end faces, plus the hole Ai. For example, S 38, Si
+                // 12, Sd 20 and Ai 1 give 4.
                 if (inh_V != null && inh_h != null)
                 {
                     Number r = new Number();
                     r.Slashf(inh_V, inh_h);
                     Value = new Number(r);
                 }
-                else if (inh_S != null && inh_Sd != null && inh_Si != null)
+                else if (inh_S != null && inh_Sd != null && inh_Si != null && inh_Ai != null)
                 {
                     Value = new Number();
                     Value.Subf(inh_S, inh_Si);
                     Value.Subf(Value, inh_Sd);
                     Value.Slashf(Value, new Number(2));
+                    Value.Addf(Value, inh_Ai);
                 }
                 return base.GetNumber();
             }

@@ -74,8 +74,8 @@ namespace GeometricClasses
         public override List<List<Number>> Draw2d()
         {
             List<List<Number>> lst = new List<List<Number>>();
-            // The entry holds the shape keyword followed by two coordinates, both zero.
-            List<Number> plt = new List<Number>() { new Number(), new Number(0.0), new Number(0.0) };
+            // The entry holds the shape keyword followed by the point's coordinates.
+            List<Number> plt = new List<Number>() { new Number(), new Number(x.Value), new Number(y.Value) };
             plt[0].Read("ellipse");
             lst.Add(plt);
             return lst;
@@ -148,7 +148,8 @@ namespace GeometricClasses
     public class NamedNumberPoint_y : NamedNumber
     {
         /// <summary>
-        /// Derives y from p and x as sqrt(p² − x²), or from x and alpha as x·tan(alpha).
+        /// Derives y from p and x as sqrt(p² − x²), or from x and alpha as x·tan(alpha), which keeps
+        /// the sign that alpha gives.
         /// </summary>
         public override Number GetNumber()
         {
@@ -160,16 +161,16 @@ namespace GeometricClasses
                 Number p1 = mc.p.Value;
                 Number p2 = mc.x.Value;
                 Number p3 = mc.alpha.Value;
-                // Unlike x, y is not derived from p and alpha alone; with no x known it stays
-                // unset.
+                // With p and alpha, x is derived from them and y follows from x and alpha; with no x
+                // known it stays unset.
                 if (p2 != null)
                 {
-                    if (p1 != null)
+                    if (p1 != null && p3 == null)
                     {
                         double val;
                         val = Math.Pow(p1.Val, 2);
                         val -= Math.Pow(p2.Val, 2);
-                        // For p = 5, x = 4 this gives 3; the result is always non-negative.
+                        // For p = 5, x = 4 this gives 3; without an angle the result is non-negative.
                         Value = new Number(Math.Sqrt(val));
                     }
                     else if (p3 != null)
@@ -316,9 +317,11 @@ namespace GeometricClasses
         public override List<List<Number>> Draw2d()
         {
             List<List<Number>> lst = new List<List<Number>>();
-            // The entry holds only a shape keyword and two zero coordinates.
-            List<Number> plt = new List<Number>() { new Number(), new Number(0.0), new Number(0.0) };
-            plt[0].Read("ellipse");
+            // The entry holds the shape keyword followed by the positions of a and b.
+            Point.GetPosition(a.Value, out ax, out ay);
+            Point.GetPosition(b.Value, out bx, out by);
+            List<Number> plt = new List<Number>() { new Number(), new Number(ax), new Number(ay), new Number(bx), new Number(by) };
+            plt[0].Read("line2d");
             lst.Add(plt);
             return lst;
         }

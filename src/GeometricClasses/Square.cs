@@ -154,10 +154,9 @@ namespace GeometricClasses
         {
             List<List<Number>> ret = new List<List<Number>>();
 
-            // Returns a single entry whose first element is read from "ellipse2d", followed by two
-            // zero numbers.
-            List<Number> e = new List<Number> { new Number(), new Number( 0.0), new Number( 0.0) };
-            e[ 0].Read("ellipse2d");
+            // Returns a single "rectangle2d" entry at the origin whose width and height are both a.
+            List<Number> e = new List<Number> { new Number(), new Number( 0.0), new Number( 0.0), new Number(a.Value), new Number(a.Value) };
+            e[ 0].Read("rectangle2d");
             ret.Add(e);
 
             return ret;

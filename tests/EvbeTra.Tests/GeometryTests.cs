@@ -42,6 +42,9 @@ namespace EvbeTra.Tests
         public void Square()
         {
             Assert.Equal(9, Calc.Val(t => t.Square, "A -> a", 3), 9);
+            List<Number> square = Calc.Run(t => t.Square, Calc.Plain(3)).MathClassObj.Draw3d()[0];
+            Assert.Equal("rectangle2d", square[0].text);
+            Assert.Equal(3, square[4].Val);
         }
 
         [Fact]
@@ -49,6 +52,8 @@ namespace EvbeTra.Tests
         {
             Assert.Equal(5, Calc.Val(t => t.Rectan, "d -> a, b", 3, 4), 9);
             Assert.Equal(7, Calc.Val(t => t.Rectan, "b -> a, P", 3, 20), 9);
+            // Without P, d or A, b stays unknown.
+            Assert.Equal(NumTypeFlagSet.Nil, Calc.Run(t => t.Rectan, Calc.Args("b -> a, a", 3, 3)).typeFlag);
         }
 
         [Fact]
@@ -85,6 +90,10 @@ namespace EvbeTra.Tests
         public void Point()
         {
             Assert.Equal(5, Calc.Val(t => t.Point, "p -> x, y", 3, 4), 9);
+            // Below the x axis y takes its sign from the angle.
+            Assert.Equal(-1, Calc.Val(t => t.Point, "y -> p, alpha", 2, -Pi / 6), 9);
+            List<Number> point = Calc.Run(t => t.Point, Calc.Plain(3, 4)).MathClassObj.Draw2d()[0];
+            Assert.Equal(new double[] { 3, 4 }, new[] { point[1].Val, point[2].Val });
         }
 
         [Fact]
@@ -94,6 +103,9 @@ namespace EvbeTra.Tests
             Token b = Calc.Run(t => t.Point, Calc.Plain(3, 4));
             Token l = Calc.Run(t => t.Straight, new List<Number> { Calc.Text("l -> a, b"), a, b });
             Assert.Equal(5, l.Val, 9);
+            List<Number> line = Calc.Run(t => t.Straight, new List<Number> { a, b }).MathClassObj.Draw2d()[0];
+            Assert.Equal("line2d", line[0].text);
+            Assert.Equal(new double[] { 0, 0, 3, 4 }, new[] { line[1].Val, line[2].Val, line[3].Val, line[4].Val });
         }
 
         [Fact]
@@ -135,6 +147,8 @@ namespace EvbeTra.Tests
         {
             Assert.Equal(62.832, Calc.Val(t => t.Pipe, "V -> r, ri, h", 2, 1, 5), 3);
             Assert.Equal(2, Calc.Val(t => t.Pipe, "r -> V, h", 20 * Pi, 5), 9);
+            // A is the ring face (S − Si − Sd)/2 plus the hole Ai.
+            Assert.Equal(20 * Pi, Calc.Val(t => t.Pipe, "V -> S, Si, Sd, h", 36 * Pi, 10 * Pi, 20 * Pi, 5), 9);
         }
 
         [Fact]
