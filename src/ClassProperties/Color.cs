@@ -93,9 +93,7 @@ namespace ClassProperties
 			Number v = (parent as Color).v.Value;
             if (v != null)
 			{
-                // No mask here: the top byte is taken by shift alone, so bits above bit 31 of the
-                // long also reach alpha.
-                Value = new Number((v.Long >> 24));
+                Value = new Number(((v.Long >> 24) & 0xFF));
 			}
 			
 			return base.GetNumber();
