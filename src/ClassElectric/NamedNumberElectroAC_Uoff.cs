@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic;
 using EvbeTra;
 
 namespace ClassElectric

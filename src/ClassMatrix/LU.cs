@@ -1,7 +1,6 @@
 using EvbeTra;
 using System;
 using System.Collections.Generic;
-using System.Windows;
 using MathNet.Numerics.LinearAlgebra;
 using MathNet.Numerics.LinearAlgebra.Factorization;
 using MathNet.Numerics.LinearAlgebra.Double;

@@ -1,7 +1,6 @@
 using EvbeTra;
 using System;
 using System.Collections.Generic;
-using System.Windows;
 
 
 namespace ClassUnits

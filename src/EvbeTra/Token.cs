@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.ConstrainedExecution;
-using Microsoft.VisualBasic.CompilerServices;
 using EvbeTra;
 
 namespace EvbeTra

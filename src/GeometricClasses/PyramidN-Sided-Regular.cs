@@ -1,5 +1,4 @@
 using EvbeTra;
-using MathNet.Numerics.LinearAlgebra.Double;
 
 namespace GeometricClasses
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvbeTra;
-using MathNet.Numerics.LinearAlgebra.Double;
 
 namespace GeometricClasses
 {
