@@ -12,8 +12,7 @@ namespace ClassUnits
     public class Length : MathClass
     {
         /// <summary>
-        /// Metres per unit. The derivation classes below repeat these factors as literals, so a
-        /// change here must be mirrored there.
+        /// Metres per unit; the derivation classes below multiply or divide by these factors.
         /// </summary>
         public const double _pm  = 1e-12;
         public const double _nm  = 1e-9;
@@ -133,62 +132,62 @@ namespace ClassUnits
             if (p.km.Value != null)
             {
 				// 2.5 km gives 2.5 * 1e3 = 2500 m.
-				Value = new Number(p.km.Value.Val * 1.000e+3);
+				Value = new Number(p.km.Value.Val * Length._km);
 			}
             else if (p.cm.Value != null)
 			{
-				Value = new Number(p.cm.Value.Val * 1.000e-2);
+				Value = new Number(p.cm.Value.Val * Length._cm);
 			}
             else if (p.mm.Value != null)
 			{
-				Value = new Number(p.mm.Value.Val * 1.000e-3);
+				Value = new Number(p.mm.Value.Val * Length._mm);
 			}
             else if (p.um.Value != null)
 			{
-				Value = new Number(p.um.Value.Val * 1.000e-6);
+				Value = new Number(p.um.Value.Val * Length.Micron);
 			}
             else if (p.nm.Value != null)
 			{
-				Value = new Number(p.nm.Value.Val * 1.000e-9);
+				Value = new Number(p.nm.Value.Val * Length._nm);
 			}
             else if (p.pm.Value != null)
 			{
-				Value = new Number(p.pm.Value.Val * 1.000e-12);
+				Value = new Number(p.pm.Value.Val * Length._pm);
 			}
             else if (p.inch.Value != null)
 			{
 				// 10 in gives 10 * 0.0254 = 0.254 m.
-				Value = new Number(p.inch.Value.Val * 2.54e-2);
+				Value = new Number(p.inch.Value.Val * Length._in);
 			}
             else if (p.ft.Value != null)
 			{
-				Value = new Number(p.ft.Value.Val * 3.048e-1);
+				Value = new Number(p.ft.Value.Val * Length._ft);
             }
             else if (p.mil.Value != null)
 			{
-				Value = new Number(p.mil.Value.Val * 2.54e-5);
+				Value = new Number(p.mil.Value.Val * Length._mil);
             }
             else if (p.yd.Value != null)
 			{
-				Value = new Number(p.yd.Value.Val * 9.144e-1);
+				Value = new Number(p.yd.Value.Val * Length._yd);
 			}
             else if (p.mi.Value != null)
 			{
-				Value = new Number(p.mi.Value.Val * 1.609344e3);
+				Value = new Number(p.mi.Value.Val * Length._mi);
 			}
             else if (p.nmi.Value != null)
 			{
-				Value = new Number(p.nmi.Value.Val * 1.852e3);
+				Value = new Number(p.nmi.Value.Val * Length._nmi);
 			}
             else if (p.ftm.Value != null)
 			{
-				Value = new Number(p.ftm.Value.Val * 1.8288);
+				Value = new Number(p.ftm.Value.Val * Length._ftm);
 			}
             else if (p.au.Value != null)
 			{
 				// 1 au gives 1.4959855e11 m; the double keeps roughly 15 to 16 significant digits,
 				// so far more than this factor needs.
-				Value = new Number(p.au.Value.Val * 1.4959855e11);
+				Value = new Number(p.au.Value.Val * Length._au);
 			}
 
             // If no unit holds a value, Value is left untouched and the base result is returned as
@@ -216,7 +215,7 @@ namespace ClassUnits
 			if (p.m.Value != null)
 			{
 				// 2500 m gives 2500 / 1e3 = 2.5 km.
-				Value = new Number(p.m.Value.Val / 1.000e+3);
+				Value = new Number(p.m.Value.Val / Length._km);
 			}
             
 			return base.GetNumber();
@@ -236,7 +235,7 @@ namespace ClassUnits
 			{
 				// Division by 0.01 rather than multiplication by 100; 1 m gives 100 cm up to
 				// floating rounding.
-				Value = new Number(p.m.Value.Val / 0.01);
+				Value = new Number(p.m.Value.Val / Length._cm);
             }
 
             return base.GetNumber();
@@ -254,7 +253,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				Value = new Number(p.m.Value.Val / 0.001);
+				Value = new Number(p.m.Value.Val / Length._mm);
             }
 
             return base.GetNumber();
@@ -272,7 +271,6 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				// Uses the shared Micron constant, unlike the sibling converters' inline literals.
 				Value = new Number(p.m.Value.Val / Length.Micron);
             }
 
@@ -291,7 +289,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				Value = new Number(p.m.Value.Val / 1.0e-9);
+				Value = new Number(p.m.Value.Val / Length._nm);
             }
 
             return base.GetNumber();
@@ -309,7 +307,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				Value = new Number(p.m.Value.Val / 1.0e-12);
+				Value = new Number(p.m.Value.Val / Length._pm);
             }
 
             return base.GetNumber();
@@ -328,7 +326,7 @@ namespace ClassUnits
 			if (p.m.Value != null)
 			{
                 // 0.254 m gives 0.254 / 0.0254 = 10 in.
-                Value = new Number(p.m.Value.Val / 2.54e-2);
+                Value = new Number(p.m.Value.Val / Length._in);
             }
 
             return base.GetNumber();
@@ -345,7 +343,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				Value = new Number(p.m.Value.Val / 3.048e-1);
+				Value = new Number(p.m.Value.Val / Length._ft);
 		    }
 
             return base.GetNumber();
@@ -362,7 +360,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-                Value = new Number(p.m.Value.Val / 2.54e-5);
+                Value = new Number(p.m.Value.Val / Length._mil);
             }
 
             return base.GetNumber();
@@ -379,7 +377,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				Value = new Number(p.m.Value.Val / 9.144e-1);
+				Value = new Number(p.m.Value.Val / Length._yd);
 		    }
 
             return base.GetNumber();
@@ -396,7 +394,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				Value = new Number(p.m.Value.Val / 1.609344e3);
+				Value = new Number(p.m.Value.Val / Length._mi);
 		    }
 
             return base.GetNumber();
@@ -414,7 +412,7 @@ namespace ClassUnits
             Length p = (parent as Length);
 			if (p.m.Value != null)
 			{
-				Value = new Number(p.m.Value.Val / 1.8288);
+				Value = new Number(p.m.Value.Val / Length._ftm);
 		    }
 
             return base.GetNumber();
@@ -433,7 +431,7 @@ namespace ClassUnits
 			if (p.m.Value != null)
 			{
 				// 1852 m gives exactly 1 nmi.
-				Value = new Number(p.m.Value.Val / 1.852e3);
+				Value = new Number(p.m.Value.Val / Length._nmi);
 		    }
 
             return base.GetNumber();
@@ -453,7 +451,7 @@ namespace ClassUnits
 			if (p.m.Value != null)
 			{
                 // 1.4959855e11 m gives 1 au.
-                Value = new Number(p.m.Value.Val / 1.4959855e11);
+                Value = new Number(p.m.Value.Val / Length._au);
             }
 
             return base.GetNumber();
