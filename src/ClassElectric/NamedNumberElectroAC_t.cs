@@ -12,7 +12,6 @@ namespace ClassElectric
             if (IsValid == true) { return base.GetNumber(); }
             else
             {
-                ElectroAC elc = parent as ElectroAC;
                 return base.GetNumber();
             }
         }

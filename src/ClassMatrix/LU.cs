@@ -77,7 +77,6 @@ namespace ClassMatrix
 			if (p.M.Value != null)
             {
                 Value = new Number();
-                Value = new Number();
                 // Only a list whose first element is itself a list is treated as a matrix;
                 // otherwise the result stays an empty Number.
                 if (Number.IsList(p.M.Value) && Number.IsList(p.M.Value.list[0]))
@@ -108,7 +107,6 @@ namespace ClassMatrix
 			LU p = (parent as LU);
 			if (p.M.Value != null)
 			{
-				Value = new Number();
 				Value = new Number();
 				if (Number.IsList(p.M.Value) && Number.IsList(p.M.Value.list[0]))
 				{

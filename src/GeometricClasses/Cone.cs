@@ -13,7 +13,7 @@ namespace GeometricClasses
         public override Number GetNumber()
         {
             // A value that is already valid is returned as it is, not worked out again.
-            if (IsValid) { return base.GetNumber(); ; }
+            if (IsValid) { return base.GetNumber(); }
             Cone work = parent as Cone;
             if (work.h.Value != null && work.r.Value != null)
             {
@@ -33,7 +33,7 @@ namespace GeometricClasses
     {
         public override Number GetNumber()
         {
-            if (IsValid) { return base.GetNumber(); ; }
+            if (IsValid) { return base.GetNumber(); }
             Cone work = parent as Cone;
             if (work.L.Value != null && work.r.Value != null)
             {
@@ -51,7 +51,7 @@ namespace GeometricClasses
     {
         public override Number GetNumber()
         {
-            if (IsValid) { return base.GetNumber(); ; }
+            if (IsValid) { return base.GetNumber(); }
             Cone work = parent as Cone;
             if (work.Sl.Value != null && work.A.Value != null)
             {
@@ -68,7 +68,7 @@ namespace GeometricClasses
     {
         public override Number GetNumber()
         {
-            if (IsValid) { return base.GetNumber(); ; }
+            if (IsValid) { return base.GetNumber(); }
             Cone work = parent as Cone;
             if (work.h.Value != null && work.r.Value != null)
             {

@@ -83,14 +83,11 @@ namespace GeometricClasses
         public override List<List<Number>> Draw3d()
         {
             List<List<Number>> a = new List<List<Number>>();
-            List<Number> d = new List<Number>();
             return a;
         }
         public List<List<Number>> xDraw3d()
         {
-            List<List<Number>> a = new List<List<Number>>();
-            List<Number> d = new List<Number>();
-            a = base.Draw3d();
+            List<List<Number>> a = base.Draw3d();
             return a;
         }
     }

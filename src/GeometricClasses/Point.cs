@@ -132,12 +132,12 @@ namespace GeometricClasses
                     {
                         // With y = 1 and alpha = π/4 this gives 1 / 1 = 1; an alpha where tan is
                         // zero makes the division blow up.
-                        Value = new Number(new Number(p2.Val / Number.Tan(p3).Val));
+                        Value = new Number(p2.Val / Number.Tan(p3).Val);
                     }
                 }
                 else if (p1 != null && p3 != null)
                 {
-                    Value = new Number(new Number(Number.Cos(p3)).Val * p1.Val);
+                    Value = new Number(Number.Cos(p3).Val * p1.Val);
                 }
                 return base.GetNumber();
             }
@@ -174,7 +174,7 @@ namespace GeometricClasses
                     }
                     else if (p3 != null)
                     {
-                        Value = new Number(p2.Val * new Number(Number.Tan(p3)).Val);
+                        Value = new Number(p2.Val * Number.Tan(p3).Val);
                     }
                 }
                 return base.GetNumber();
@@ -350,7 +350,6 @@ namespace GeometricClasses
                     Number zb = Number.FromPolar(p1, p3);
                     Number z = Number.Complexf(x, y);
                     Number z1 = Number.Sub(z, zb);
-                    Point np = new Point();
                     List<Number> plz = new List<Number>();
                     Number px = new Number();
                     px.Real(z1);
@@ -396,7 +395,6 @@ namespace GeometricClasses
                     Number z = Number.Complexf(x, y);
                     // For a = (1, 0), l = 2 and α = π/2 this gives b = (1, 2).
                     Number z1 = Number.Add(z, zb);
-                    Point np = new Point();
                     List<Number> plz = new List<Number>();
                     Number px = new Number();
                     px.Real(z1);
@@ -437,8 +435,8 @@ namespace GeometricClasses
                     Number ax, ay, bx, by;
                     Point.GetPosition(p2, out ax, out ay);
                     Point.GetPosition(p3, out bx, out by);
-                    Number px = new Number(Number.Sub(bx, ax));
-                    Number py = new Number(Number.Sub(by, ay));
+                    Number px = Number.Sub(bx, ax);
+                    Number py = Number.Sub(by, ay);
                     Number z = new Number();
                     z.Read(new Complex(px.Val, py.Val));
                     Value = new Number();
