@@ -24,7 +24,7 @@ namespace GeometricClasses
             var argn = p.n.Value;
             var argL = p.L.Value;
             var argSl = p.Sl.Value;
-            var angA = p.A.Value;
+            var argA = p.A.Value;
 
             // Base side from perimeter: a = P / n, e.g. P = 30 and n = 5 give 6. Perimeter is
             // tried before the other routes.
@@ -40,7 +40,7 @@ namespace GeometricClasses
                 Value.Slashf(argSl, argL);
                 Value.Mulf(Value, new Number(2));
             }
-            else if (angA != null)//knowing A an n
+            else if (argA != null)//knowing A an n
             {
                 Value = new Number(180);
                 Value.Slashf(Value, p.n.Value);
@@ -213,9 +213,9 @@ namespace GeometricClasses
             {
                 Value = new Number();
                 Value.Sqr(p.L.Value);
-                Number a = new Number();
-                a.Sqr(p.rs.Value);
-                Value.Subf(Value, a);
+                Number rs2 = new Number();
+                rs2.Sqr(p.rs.Value);
+                Value.Subf(Value, rs2);
                 Value.Sqrtf(Value);
             }
 

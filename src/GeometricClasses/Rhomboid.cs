@@ -274,23 +274,23 @@ namespace GeometricClasses
             Number b = (parent as Rhomboid).b.Value;
             Number beta = (parent as Rhomboid).beta.Value;
 
-            // Law of cosines across angle beta. Two, Tow and Tw start at 2 but each is overwritten
-            // before use, so only Two keeps the doubled product 2ab cos(beta).
+            // Law of cosines across angle beta; Two ends up holding the doubled product
+            // 2ab cos(beta).
             if (a != null && b != null && beta != null) // e = sqrt(a^2 + b^2 - 2 * a*b*cos(beta))
             {
                 Number e = new Number();
                 Number Two = new Number(2);
-                Number Tow = new Number(2);
-                Number Tw = new Number(2);
+                Number aSqr = new Number();
+                Number bSqr = new Number();
                 // Cosf here, where the other formulas use Sin, ASin and ACos.
                 e.Cosf(beta);
                 e.Mulf(e, b);
                 e.Mulf(e, a);
                 Two.Mulf(Two, e);
 
-                Tow.Sqr(a);
-                Tw.Sqr(b);
-                e.Addf(Tow, Tw);
+                aSqr.Sqr(a);
+                bSqr.Sqr(b);
+                e.Addf(aSqr, bSqr);
                 e.Subf(e, Two);
                 e.Sqrtf(e);
                 Value = new Number(e);
@@ -317,16 +317,16 @@ namespace GeometricClasses
             {
                 Value = new Number();
                 Number Two = new Number(2);
-                Number Tow = new Number(2);
-                Number Tw = new Number(2);
+                Number aSqr = new Number();
+                Number bSqr = new Number();
                 Value.Cosf(alpha);
                 Value.Mulf(Value, b);
                 Value.Mulf(Value, a);
                 Two.Mulf(Two, Value);
 
-                Tow.Sqr(a);
-                Tw.Sqr(b);
-                Value.Addf(Tow, Tw);
+                aSqr.Sqr(a);
+                bSqr.Sqr(b);
+                Value.Addf(aSqr, bSqr);
                 Value.Subf(Value, Two);
                 Value.Sqrtf(Value);
             }
@@ -394,12 +394,12 @@ namespace GeometricClasses
             {
                 Value = new Number();
                 Number Two = new Number(2);
-                Number A = new Number();
-                A.Mulf(a, Two);
+                Number twoA = new Number();
+                twoA.Mulf(a, Two);
                 Value.Sin(alpha);
                 Value.Slashf(ha, Value);
                 Value.Mulf(Value, Two);
-                Value.Addf(Value, A);
+                Value.Addf(Value, twoA);
             }
             return base.GetNumber();
         }
@@ -446,23 +446,23 @@ namespace GeometricClasses
             {
                 Value = new Number();
                 Number Two = new Number(2);
-                Number A2 = new Number();
+                Number twoHa = new Number();
                 Value.Mulf(Two, a);
                 Value.Subf(P, Value);
-                A2.Mulf(ha, Two);
-                Value.Slashf(A2, Value);
+                twoHa.Mulf(ha, Two);
+                Value.Slashf(twoHa, Value);
                 Value.ASin(Value);
             }
             else if (a != null && b != null && f != null)
             {
                 Value = new Number();
-                Number Two = new Number();
-                Number Tow = new Number();
-                Two.Mulf(a, a);
-                Tow.Mulf(b, b);
+                Number aSqr = new Number();
+                Number bSqr = new Number();
+                aSqr.Mulf(a, a);
+                bSqr.Mulf(b, b);
                 Value.Mulf(f, f);
-                Value.Subf(Tow, Value);
-                Value.Addf(Value, Two);
+                Value.Subf(bSqr, Value);
+                Value.Addf(Value, aSqr);
                 Value.Slashf(Value, new Number(2));
                 Value.Slashf(Value, a);
                 Value.Slashf(Value, b);
@@ -495,13 +495,13 @@ namespace GeometricClasses
             else if (a!=null && b !=null && e!=null)
             {
                 Value = new Number();
-                Number Two = new Number();
-                Number Tow = new Number();
-                Two.Mulf(a, a);
-                Tow.Mulf(b, b);
+                Number aSqr = new Number();
+                Number bSqr = new Number();
+                aSqr.Mulf(a, a);
+                bSqr.Mulf(b, b);
                 Value.Mulf(e, e);
-                Value.Subf(Tow, Value);
-                Value.Addf(Value, Two);
+                Value.Subf(bSqr, Value);
+                Value.Addf(Value, aSqr);
                 Value.Slashf(Value, new Number(2));
                 Value.Slashf(Value, a);
                 Value.Slashf(Value, b);

@@ -106,8 +106,8 @@ namespace GeometricClasses
                 {
                     // P = 4a. For example, a = 3 gives 12.
                     Number t = new Number();
-                    Number f = new Number(4.0);
-                    t.Mulf(a, f);
+                    Number four = new Number(4.0);
+                    t.Mulf(a, four);
                     Value = new Number(t);
                 }
             }

@@ -4,8 +4,7 @@ namespace GeometricClasses
 {
 	/// <summary>
 	/// Solves side b of the triangle from whichever known values come first in the chain below; an
-	/// already valid value is returned unchanged. AValue and BValue hold sides a and c, not a and
-	/// b.
+	/// already valid value is returned unchanged.
 	/// </summary>
 	public class NamedNumberTrigonometry_b : NamedNumber
 	{
@@ -15,9 +14,9 @@ namespace GeometricClasses
 
 			Trigonometry parentTrig = parent as Trigonometry;
 			Number AValue = parentTrig.a.Value;
-			Number BValue = parentTrig.c.Value;
+			Number CValue = parentTrig.c.Value;
 			Number hAValue = parentTrig.ha.Value;
-			Number hBValue = parentTrig.hc.Value;
+			Number hCValue = parentTrig.hc.Value;
 			Number alphaValue = parentTrig.alpha.Value;
 			Number betaValue = parentTrig.beta.Value;
 			Number gammaValue = parentTrig.gamma.Value;
@@ -40,7 +39,7 @@ namespace GeometricClasses
 				Value = new Number(h3);
 			}
 			else
-				if (BValue != null && betaValue != null && gammaValue != null)
+				if (CValue != null && betaValue != null && gammaValue != null)
 				{
 					Number h1 = new Number();
 					Number h2 = new Number();
@@ -49,7 +48,7 @@ namespace GeometricClasses
 					h1.Sin(betaValue);
 					h2.Sin(gammaValue);
 
-					h3.Mulf(BValue, h1);
+					h3.Mulf(CValue, h1);
 					h3.Slashf(h3, h2);
 
 					Value = new Number(h3);
@@ -64,20 +63,20 @@ namespace GeometricClasses
 					Value = new Number(h1);
 				}
 				else
-					if (hBValue != null && alphaValue != null)
+					if (hCValue != null && alphaValue != null)
 				{
 					Number h1 = new Number();
 					h1.Sin(alphaValue);
 
-					h1.Slashf(hBValue, h1);
+					h1.Slashf(hCValue, h1);
 					Value = new Number(h1);
 				}
 				else
-					if (BValue != null && AValue != null && PValue != null)
+					if (CValue != null && AValue != null && PValue != null)
 				{
 					Number h1 = new Number();
 
-					h1.Subf(PValue, BValue);
+					h1.Subf(PValue, CValue);
 					h1.Subf(h1, AValue);
 					Value = new Number(h1);
 				}
