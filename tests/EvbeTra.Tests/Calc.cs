@@ -17,16 +17,16 @@ namespace EvbeTra.Tests
         /// <summary>
         /// Calls a Token method, as in Run(t => t.Circle, args), on a fresh Token and returns it.
         /// </summary>
-        public static Token Run(Func<Token, Func<List<Number>, bool>> job, List<Number> args)
+        public static Token Run(Func<Token, Func<List<Number>, bool>> method, List<Number> args)
         {
             Token t = new Token();
-            job(t)(args);
+            method(t)(args);
             return t;
         }
 
-        public static double Val(Func<Token, Func<List<Number>, bool>> job, string command, params double[] values)
+        public static double Val(Func<Token, Func<List<Number>, bool>> method, string command, params double[] values)
         {
-            return Run(job, Args(command, values)).Val;
+            return Run(method, Args(command, values)).Val;
         }
 
         public static Number Text(string s)
